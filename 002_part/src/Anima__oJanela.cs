@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class AnimaçãoJanela : MonoBehaviour {
+	
+	public GameObject player;
+	private Animator anim;
+	public AudioClip trovejar;
+
+	void Start () {
+		anim = GetComponent<Animator>();
+	}
+
+	void Update () {
+		// Distance uses only x and y, so any depth difference between window and player never
+		// counts.
+		float distance = Vector2.Distance(new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y), new Vector2(player.gameObject.transform.position.x, player.gameObject.transform.position.y));
+		anim.SetFloat("Distance", distance);
+		if(distance <= 75) audio.PlayOneShot(trovejar);
+
+	}
+}

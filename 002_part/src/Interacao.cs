@@ -1,0 +1,14 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour, so attaching it changes nothing at runtime.
+/// </summary>
+public class Interacao : MonoBehaviour {
+	
+	void Start () {
+	}
+		
+	void Update () {
+		
+	}
+}
