@@ -2,6 +2,10 @@ using UnityEngine;
 
 [System.Serializable]
 public partial class NoFlip : MonoBehaviour {
+	public Transform target;
+	public float h, w;
+	private int signal;
+
 	public void Start () {
 		// Build indices 3 and 6 mirror only the horizontal offset; h is applied unchanged on every
 		// level.
