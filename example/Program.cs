@@ -6,6 +6,11 @@ using System.Linq;
 using UnityEngine;
 
 var shown = new Dictionary<string, string>();
+var scene = new List<GameObject>();
+GameObject Make (string name) {
+	scene.Add(new GameObject(name));
+	return scene.Last();
+}
 void Show (string what, string now, string detail = "") {
 	if (shown.GetValueOrDefault(what) != now) Console.WriteLine($"{what}: {now}{detail}");
 	shown[what] = now;
@@ -33,32 +38,34 @@ UnityEngine.Object.Destroy(title);
 Application.loadedLevel = 1;
 
 // The level scene.
-var ground = new GameObject("Chao") { layer = 8 };
+var ground = Make("Chao");
+ground.layer = 8;
 ground.AddComponent<Collider2D>();
-var feet = new GameObject("groundCheck");
-var player = new GameObject("Player");
+var feet = Make("groundCheck");
+var player = Make("Player");
 player.AddComponent<Animator>();
 player.AddComponent<AudioSource>();
 player.AddComponent<Rigidbody2D>();
 var mov = player.AddComponent<Mov_Player>();
 (mov.groundCheck, mov.whatIsGround, mov.pulo) = (feet.transform, 1 << 8, Clip("pulo"));
 player.AddComponent<Colisão>().come = Clip("come");
-var item = new GameObject("Item");
+var item = Make("Item");
 item.AddComponent<GUI_Item>();
 foreach (string name in new[] { "BarraSanidade", "BarraSombra" }) {
-	var bar = new GameObject(name);
+	var bar = Make(name);
 	bar.AddComponent<AudioSource>();
 	dynamic letters = name == "BarraSanidade" ? bar.AddComponent<GUI_BarraSanidade>() : bar.AddComponent<GUI_BarraSombra>();
 	(letters.F, letters.E, letters.A, letters.R, letters.Exclamacao) = (Tex("F"), Tex("E"), Tex("A"), Tex("R"), Tex("!"));
 	if (name == "BarraSanidade") letters.grito = Clip("grito");
 }
-new GameObject("FADEOUT").AddComponent<Fadeout>().Fade = Tex("fade");
-var smoke = new GameObject("smokeEffects");
+Make("FADEOUT").AddComponent<Fadeout>().Fade = Tex("fade");
+var smoke = Make("smokeEffects");
 smoke.AddComponent<ParticleSystem>();
 smoke.AddComponent<Rigidbody2D>();
-var camera = new GameObject("Camera").AddComponent<NoFlip>();
+var camera = Make("Camera").AddComponent<NoFlip>();
 (camera.target, camera.h, camera.w) = (player.transform, 3, 2);
-var ghost = new GameObject("Fantasma") { tag = "Inimigo" };
+var ghost = Make("Fantasma");
+ghost.tag = "Inimigo";
 ghost.transform.position = new Vector3(40, 0, 0);
 ghost.AddComponent<Animator>();
 ghost.AddComponent<AudioSource>();
@@ -66,7 +73,6 @@ ghost.AddComponent<Rigidbody2D>();
 ghost.AddComponent<Mov_Monstro>().player = player;
 ghost.AddComponent<SomFantasma>().Fantasma = Clip("fantasma");
 
-var scene = new List<GameObject> { ground, feet, player, item, GameObject.Find("BarraSanidade"), GameObject.Find("BarraSombra"), GameObject.Find("FADEOUT"), smoke, camera.gameObject, ghost };
 void Each (string message) { foreach (var o in scene.Where(o => o)) o.SendMessage(message); }
 void Touch (string tag) => player.SendMessage("OnCollisionEnter2D", new Collision2D(new GameObject(tag) { tag = tag }));
 
