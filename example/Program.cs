@@ -85,7 +85,7 @@ for (int frame = 0; frame < 1000 && !Application.levelsAsked.Skip(1).Any(); fram
 	if (frame == 95) Input.held.Clear();
 	Each("FixedUpdate");
 	// The physics engine: gravity, the floor at y = 0, and the contacts it reports to the player.
-	foreach (var body in scene.Where(o => o && o.rigidbody2D && !o.rigidbody2D.isKinematic).Select(o => o.rigidbody2D)) {
+	foreach (var body in scene.Where(o => o).Select(o => o.rigidbody2D).Where(b => b && !b.isKinematic)) {
 		var v = new Vector2(body.velocity.x, body.velocity.y - 10000 * Time.deltaTime);
 		var p = body.transform.position;
 		(p.x, p.y) = (p.x + v.x * Time.deltaTime, Math.Max(0, p.y + v.y * Time.deltaTime));
@@ -106,7 +106,7 @@ for (int frame = 0; frame < 1000 && !Application.levelsAsked.Skip(1).Any(); fram
 	var at = player.transform.position;
 	Show("player", $"facing {(player.transform.localScale.x > 0 ? "right" : "left")}, {(player.GetComponent<Animator>().GetBool("Escondida") ? "hiding" : at.y > 0 ? "in the air" : "on the floor")}",
 		$", velocity {player.rigidbody2D.velocity} at {at}, camera at {camera.transform.position} (frame {frame})");
-	foreach (var source in scene.Where(o => o && o.GetComponent<AudioSource>()).Select(o => o.GetComponent<AudioSource>())) {
+	foreach (var source in scene.Where(o => o).Select(o => o.GetComponent<AudioSource>()).Where(s => s)) {
 		if (source.played.Any()) Show($"{source.gameObject.name} plays", string.Join(" ", source.played.Select(c => c.name)));
 		source.played.Clear();
 	}

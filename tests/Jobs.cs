@@ -136,10 +136,10 @@ public class Jobs : IDisposable {
 		var exit = new Collision2D(Make("passardenivel"));
 		player.SendMessage("OnCollisionStay2D", exit);
 		Input.held.Add(KeyCode.UpArrow);
-		foreach (var (level, itemAtual, asked) in new[] { (1, 0, " 2"), (2, 0, " 2"), (2, 1, " 2 3") }) {
+		foreach (var (level, itemAtual, asked) in new[] { (1, 0, "2"), (2, 0, "2"), (2, 1, "2 3") }) {
 			(Application.loadedLevel, item.itemAtual) = (level, itemAtual);
 			player.SendMessage("OnCollisionStay2D", exit);
-			Assert.Equal(asked, " " + Asked());
+			Assert.Equal(asked, Asked());
 		}
 	}
 
