@@ -28,7 +28,7 @@ var menu = title.AddComponent<CenaInicial>();
 Event.current = new Event { type = EventType.repaint };
 title.SendMessage("OnGUI");
 Show("title draws", string.Join(" ", Graphics.drawn.Select(d => d.texture.name)));
-Input.mousePosition = new Vector3(450, 320, 0);
+Input.mousePosition = new Vector3(450, 438, 0);
 Input.buttonsPressed.Add(0);
 title.SendMessage("Update");
 Input.buttonsPressed.Clear();

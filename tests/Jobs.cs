@@ -61,7 +61,7 @@ public class Jobs : IDisposable {
 		Assert.Equal("fundostartabout", Drawn(title));
 		Assert.Equal(new[] { new Rect(0, 0, Screen.width, Screen.height), new Rect(10, 10, 100, 20), new Rect(10, 50, 100, 20) }, Graphics.drawn.Select(d => d.rect));
 		Input.buttonsPressed.Add(0);
-		foreach (var (x, y) in new[] { (110, 30), (10, 60), (50, 40) }) {
+		foreach (var (x, y) in new[] { (110, 738), (10, 708), (50, 30) }) {
 			Input.mousePosition = new Vector3(x, y, 0);
 			title.SendMessage("Update");
 		}
@@ -207,6 +207,7 @@ public class Jobs : IDisposable {
 		bar.alterarVida(1);
 		bar.alterarVida(-1);
 		sanidade.SendMessage("Update");
+		sanidade.SendMessage("Update");
 		Assert.Equal("FEAR!", Drawn(sanidade));
 		Assert.True(fade.fadingOut && sanidade.GetComponent<AudioSource>().played.Count == 1);
 	}
@@ -282,7 +283,7 @@ public class Jobs : IDisposable {
 		var janela = window.GetComponent<AnimaçãoJanela>();
 		janela.player = Make("Player");
 		window.SendMessage("Start");
-		foreach (var (x, thunders) in new[] { (76, 0), (75, 1) }) {
+		foreach (var (x, thunders) in new[] { (76, 0), (75, 1), (74, 1), (76, 1), (75, 2) }) {
 			janela.player.transform.position = new Vector3(x, 0, 0);
 			window.SendMessage("Update");
 			Assert.Equal((x, thunders), (window.GetComponent<Animator>().GetFloat("Distance"), window.GetComponent<AudioSource>().played.Count));
@@ -290,13 +291,13 @@ public class Jobs : IDisposable {
 	}
 
 	[Fact]
-	public void CreaturesPlayTheirSoundEveryFrame () {
+	public void CreaturesPlayTheirSoundOnce () {
 		var o = Make("Criaturas", typeof(SomAranha), typeof(SomFantasma), typeof(SomMorcego), typeof(AudioSource));
 		var clips = new[] { new AudioClip(), new AudioClip(), new AudioClip() };
 		(o.GetComponent<SomAranha>().Aranha, o.GetComponent<SomFantasma>().Fantasma, o.GetComponent<SomMorcego>().Morcego) = (clips[0], clips[1], clips[2]);
 		o.SendMessage("Update");
 		o.SendMessage("Update");
-		Assert.Equal(clips.Concat(clips), o.GetComponent<AudioSource>().played);
+		Assert.Equal(clips, o.GetComponent<AudioSource>().played);
 	}
 
 	[Fact]

@@ -5,6 +5,7 @@ public class AnimaçãoJanela : MonoBehaviour {
 	public GameObject player;
 	private Animator anim;
 	public AudioClip trovejar;
+	private bool trovejou;
 
 	void Start () {
 		anim = GetComponent<Animator>();
@@ -15,7 +16,8 @@ public class AnimaçãoJanela : MonoBehaviour {
 		// counts.
 		float distance = Vector2.Distance(new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y), new Vector2(player.gameObject.transform.position.x, player.gameObject.transform.position.y));
 		anim.SetFloat("Distance", distance);
-		if(distance <= 75) audio.PlayOneShot(trovejar);
+		if(distance <= 75 && !trovejou) audio.PlayOneShot(trovejar);
+		trovejou = distance <= 75;
 
 	}
 }

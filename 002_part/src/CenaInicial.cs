@@ -16,12 +16,13 @@ public class CenaInicial : MonoBehaviour {
 	void Update () {
 		if(Input.GetMouseButtonDown(0)){
 			// Button rects use x/y as corner and x1/y1 as width and height, matching the rects
-			// drawn in OnGUI.
-			if((Input.mousePosition.x >= x_start && Input.mousePosition.x <= x_start + x1_start) && (Input.mousePosition.y >= y_start && Input.mousePosition.y <= y_start + y1_start)){
+			// drawn in OnGUI, whose y runs down from the top while the mouse's runs up.
+			float y = Screen.height - Input.mousePosition.y;
+			if((Input.mousePosition.x >= x_start && Input.mousePosition.x <= x_start + x1_start) && (y >= y_start && y <= y_start + y1_start)){
 				Application.LoadLevel(1);
 			}
 			 // This is a separate check, not else-if, so a click is tested against both areas.
-			 if((Input.mousePosition.x >= x_about && Input.mousePosition.x <= x_about + x1_about) && (Input.mousePosition.y >= y_about && Input.mousePosition.y <= y_about + y1_about)){
+			 if((Input.mousePosition.x >= x_about && Input.mousePosition.x <= x_about + x1_about) && (y >= y_about && y <= y_about + y1_about)){
 				Application.LoadLevel(7);
 			}
 		}

@@ -12,7 +12,7 @@ public class Fadeout : MonoBehaviour {
     void OnGUI(){
 		if (!fadingOut) return;
 		// Each frame adds at most 1; over 5 seconds the total rises by about 1.
-		alphaFadeValue += Mathf.Clamp01(Time.deltaTime / 5f);
+		if (Event.current.type == EventType.repaint) alphaFadeValue += Mathf.Clamp01(Time.deltaTime / 5f);
 		GUI.color = new Color (0, 0, 0, alphaFadeValue);
         GUI.DrawTexture(new Rect(0,0,Screen.width, Screen.height), Fade);
     }

@@ -5,6 +5,7 @@ public class GUI_BarraSanidade : MonoBehaviour {
 	public float a,b,c,d;
 	private int vidas;
 	public AudioClip grito;
+	private bool gritou;
 
 	void Start()
 	{
@@ -30,8 +31,8 @@ public class GUI_BarraSanidade : MonoBehaviour {
 	}
 	
 	void Update () {
-		// While vidas is 5, this runs every frame, so both actions repeat each frame.
-		if (vidas == 5) {
+		if (vidas == 5 && !gritou) {
+			gritou = true;
 			audio.PlayOneShot (grito);
 			GameObject.Find ("FADEOUT").GetComponent<Fadeout> ().fadingOut = true;
 		}

@@ -2,6 +2,7 @@ using UnityEngine;
 
 public class SomAranha : MonoBehaviour {
 	public AudioClip Aranha;
+	private bool tocou;
 	// Use this for initialization
 	void Start () {
 	
@@ -9,7 +10,7 @@ public class SomAranha : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Starts a new one-shot every frame, so copies of the clip overlap.
-		audio.PlayOneShot(Aranha);
+		if (!tocou) audio.PlayOneShot(Aranha);
+		tocou = true;
 	}
 }

@@ -2,12 +2,13 @@ using UnityEngine;
 
 public class SomFantasma : MonoBehaviour {
 	public AudioClip Fantasma;
+	private bool tocou;
 	// Use this for initialization
 	void Start () {
 	}
 	
 	void Update () {
-		// A new one-shot starts every frame, layering copies of the clip.
-		audio.PlayOneShot(Fantasma);
+		if (!tocou) audio.PlayOneShot(Fantasma);
+		tocou = true;
 	}
 }
