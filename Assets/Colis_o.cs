@@ -48,13 +48,10 @@ public class Colisão : MonoBehaviour {
 		}
 		if(other.gameObject.tag == "Inimigo")
 		{
-			ParticleSystem smokeFX;
-			GameObject o;
-			smokeFX = GameObject.Find ("smokeEffects").particleSystem;
+			ParticleSystem smokeFX = GameObject.Find ("smokeEffects").particleSystem;
 			smokeFX.Play(false);
 			Destroy(other.gameObject);
-			o = smokeFX.gameObject;
-			o.rigidbody2D.isKinematic = true;
+			smokeFX.rigidbody2D.isKinematic = true;
 
 			// Hiding skips the bar increase and knockback, but the enemy is still destroyed.
 			if(!anim.GetBool("Escondida")){

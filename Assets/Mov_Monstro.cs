@@ -19,7 +19,7 @@ public class Mov_Monstro : MonoBehaviour {
 			anim .SetFloat ("SpeedFantasma", Mathf.Abs(gameObject.rigidbody2D.velocity.x));
 			if(player != null)
 			{
-				float distance = Vector2.Distance(new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y), new Vector2(player.gameObject.transform.position.x, player.gameObject.transform.position.y));
+				float distance = Vector2.Distance(new Vector2(this.gameObject.transform.position.x, this.gameObject.transform.position.y), new Vector2(player.transform.position.x, player.transform.position.y));
 				anim.SetFloat("Transforma",distance);
 				// Adds 0.35 per physics step within 100 units and is never reset, so after 50
 				// steps velo is 10 + 17.5 = 27.5.

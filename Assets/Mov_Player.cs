@@ -75,7 +75,7 @@ public class Mov_Player : MonoBehaviour {
 					{
 						// Layers 15 and 18 clear the item. Other doors load the scene at index
 						// layer minus 10, e.g. layer 13 loads 3.
-						if(coll.gameObject.layer == ( 15) || coll.gameObject.layer == 18)
+						if(coll.gameObject.layer == 15 || coll.gameObject.layer == 18)
 						{
 							GameObject.Find ("Item").GetComponent<GUI_Item>().mudarItem(0);
 						}else{
