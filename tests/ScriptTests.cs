@@ -4,11 +4,11 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>One test a job, calling the scripts as the engine does.</summary>
-public class Jobs : IDisposable {
+/// <summary>Calls the scripts as the engine does and reads what it would show.</summary>
+public class ScriptTests : IDisposable {
 	readonly List<GameObject> made = new List<GameObject>();
 
-	public Jobs () {
+	public ScriptTests () {
 		Input.held.Clear(); Input.pressed.Clear(); Input.buttonsPressed.Clear();
 		Application.levelsAsked.Clear();
 		Application.loadedLevel = 0;
